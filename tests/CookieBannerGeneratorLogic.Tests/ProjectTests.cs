@@ -28,6 +28,24 @@ namespace CookieBannerGeneratorLogic.Tests
         }
 
         [Fact]
+        public void LoadDefaultFollowsTheLanguage()
+        {
+            AppSettings.Lang = "de";
+            AppLogic.Instance.LoadDefault();
+            Assert.Equal("de", AppLogic.Instance.Model.CurrentLang);
+            Assert.Equal(3, AppLogic.Instance.Model.Blocks.Count);
+
+            AppSettings.Lang = "en";
+            AppLogic.Instance.LoadDefault();
+            var english = AppLogic.Instance.Model;
+            Assert.Equal("en", english.CurrentLang);
+
+            AppSettings.Lang = "xx";
+            AppLogic.Instance.LoadDefault();
+            Assert.Same(english, AppLogic.Instance.Model);
+        }
+
+        [Fact]
         public void SettingsAreCreatedSavedAndLoaded()
         {
             var config = TestModel.NewFolder();

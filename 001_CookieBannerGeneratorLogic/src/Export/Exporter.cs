@@ -17,7 +17,7 @@ namespace CookieBannerGeneratorLogic.Export
 
         public string GenerateJavaScript()
         {
-            var result = FileSystemUtils.LoadTextFromAppPath(@"res\cookieconsent-init.js");
+            var result = FileSystemUtils.LoadTextFromAppPath(Path.Combine("res", "cookieconsent-init.js"));
 
             result = result.Replace("#cookie_name#", Encode(_dataModel.CookieName));
             result = result.Replace("#current_lang#", Encode(_dataModel.CurrentLang));

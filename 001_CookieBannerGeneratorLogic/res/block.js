@@ -1,0 +1,10 @@
+                    {
+                        title: '{#title#}',
+                        description: '{#description#}',
+                        toggle: {
+                            value: '{#value#}',
+                            enabled: {#enabled#},
+                            readonly: {#readonly#}
+                        },
+{#cookie_table#}
+                    },

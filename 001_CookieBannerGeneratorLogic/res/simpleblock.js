@@ -1,0 +1,4 @@
+                    {
+                        title: '{#title#}',
+                        description: '{#description#}'
+                    },
