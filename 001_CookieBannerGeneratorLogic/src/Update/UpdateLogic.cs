@@ -41,7 +41,7 @@ namespace CookieBannerGeneratorLogic.Update
             var wDownloader = new WebDownloader(url);
             var remoteXML = wDownloader.DownloadAsText();
 
-            if (remoteXML != null && remoteXML == "")
+            if (string.IsNullOrEmpty(remoteXML))
             {
                 return result;
             }
