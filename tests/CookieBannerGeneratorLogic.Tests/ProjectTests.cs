@@ -11,6 +11,7 @@ namespace CookieBannerGeneratorLogic.Tests
         public void SaveThenLoadGivesTheProjectBack()
         {
             var logic = AppLogic.Instance;
+            logic.Model.Blocks.Clear();
             TestModel.Fill(logic.Model);
             var file = Path.Combine(TestModel.NewFolder(), "project.keks");
             logic.Model.FileName = file;
