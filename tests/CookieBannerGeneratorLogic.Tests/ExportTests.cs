@@ -14,12 +14,13 @@ namespace CookieBannerGeneratorLogic.Tests
             var model = TestModel.Fill(new DataModel());
             model.ConsentModal.Description = "Say \"hi\"\nnow";
             var folder = TestModel.NewFolder();
+            var exporter = new Exporter(model);
 
-            var script = new Exporter(model).GenerateJavaScript();
-            new Exporter(model).ExportJavaScript(Path.Combine(folder, "with.js"));
+            var script = exporter.GenerateJavaScript();
+            exporter.ExportJavaScript(Path.Combine(folder, "with.js"));
             model.ConsentModal.SecondaryButton = "";
-            var without = new Exporter(model).GenerateJavaScript();
-            new Exporter(model).ExportJavaScript(Path.Combine(folder, "without.js"));
+            var without = exporter.GenerateJavaScript();
+            exporter.ExportJavaScript(Path.Combine(folder, "without.js"));
 
             Assert.Contains("'Reject all'", script);
             Assert.DoesNotContain("//SECSTART", script);
