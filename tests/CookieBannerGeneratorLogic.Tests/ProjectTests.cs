@@ -71,17 +71,21 @@ namespace CookieBannerGeneratorLogic.Tests
         public void CopyIsDeep()
         {
             var original = TestModel.Fill(new DataModel());
+            original.ServiceTypes.Add("analytics");
             var copy = original.Copy();
 
             copy.Blocks[1].Title = "changed";
             copy.Blocks[1].CookieTableEntries[0].Col1 = "changed";
             copy.ConsentModal.Title = "changed";
             copy.GuiOptionsConsentModal.Layout = GuiOptions.LayoutBar;
+            copy.ServiceTypes.Add("changed");
 
             Assert.Equal("Analytics", original.Blocks[1].Title);
             Assert.Equal("_ga", original.Blocks[1].CookieTableEntries[0].Col1);
             Assert.Equal("Cookies here", original.ConsentModal.Title);
             Assert.Equal(GuiOptions.LayoutCloud, original.GuiOptionsConsentModal.Layout);
+            Assert.Equal(new[] { "analytics" }, original.ServiceTypes);
+            Assert.Equal(new[] { "analytics", "changed" }, copy.ServiceTypes);
         }
     }
 }

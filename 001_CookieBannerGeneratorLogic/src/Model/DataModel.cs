@@ -62,6 +62,7 @@ namespace CookieBannerGeneratorLogic.Model
                 GuiOptionsSettingsModal = this.GuiOptionsSettingsModal.Copy(),
                 SettingsModal = this.SettingsModal.Copy(),
                 ConsentModal = this.ConsentModal.Copy(),
+                ServiceTypes = new List<string>(this.ServiceTypes),
                 RemoveCookieTables = this.RemoveCookieTables,
                 BaseUrl = this.BaseUrl,
                 Blocks = new List<Block>()
