@@ -13,6 +13,8 @@ namespace CookieBannerGeneratorLogic.Tests
         {
             var model = TestModel.Fill(new DataModel());
             model.ConsentModal.Description = "Say \"hi\"\nnow";
+            model.Blocks[0].Description = model.Blocks[1].Title = model.Blocks[1].Description = "It's\nours";
+            model.Blocks[1].CookieTableEntries[0].Col4 = "Visitor's id";
             var folder = TestModel.NewFolder();
             var exporter = new Exporter(model);
 
@@ -26,9 +28,10 @@ namespace CookieBannerGeneratorLogic.Tests
             Assert.DoesNotContain("//SECSTART", script);
             Assert.DoesNotContain("secondary_btn", without);
             Assert.Contains("layout: 'cloud'", script);
-            Assert.Contains("title: 'About cookies',\n                        description: 'Simple block'\n", script);
+            Assert.Contains("title: 'About cookies',\n                        description: 'It\\u0027s\\u003cbr/\\u003eours'\n", script);
             Assert.Contains("value: 'analytics',\n                            enabled: true,", script);
             Assert.Contains("col1: '_ga'", script);
+            Assert.Contains("col4: 'Visitor\\u0027s id'", script);
             Assert.Contains("Say \\\"hi\\\"\\u003cbr/\\u003enow", script);
             AssertValidJavaScript(Path.Combine(folder, "with.js"));
             AssertValidJavaScript(Path.Combine(folder, "without.js"));

@@ -7,8 +7,8 @@ namespace CookieBannerGeneratorLogic.Export
         public override string GenerateBlock(Block block)
         {
             string result = LoadTemplate("block.js");
-            result = result.Replace("{#title#}", block.Title);
-            result = result.Replace("{#description#}", block.Description);
+            result = result.Replace("{#title#}", Exporter.Encode(block.Title));
+            result = result.Replace("{#description#}", Exporter.Encode(block.Description));
             result = result.Replace("{#value#}", block.Value);
             result = result.Replace("{#enabled#}", block.Enabled ? "true" : "false");
             result = result.Replace("{#readonly#}", block.ReadOnly ? "true" : "false");
@@ -41,10 +41,10 @@ namespace CookieBannerGeneratorLogic.Export
         private string GenerateCookieTableEntry(CookieTableEntry cookieTableEntry)
         {
             string result = LoadTemplate("tableentry.js");
-            result = result.Replace("{#col1#}", cookieTableEntry.Col1);
-            result = result.Replace("{#col2#}", cookieTableEntry.Col2);
-            result = result.Replace("{#col3#}", cookieTableEntry.Col3);
-            result = result.Replace("{#col4#}", cookieTableEntry.Col4);
+            result = result.Replace("{#col1#}", Exporter.Encode(cookieTableEntry.Col1));
+            result = result.Replace("{#col2#}", Exporter.Encode(cookieTableEntry.Col2));
+            result = result.Replace("{#col3#}", Exporter.Encode(cookieTableEntry.Col3));
+            result = result.Replace("{#col4#}", Exporter.Encode(cookieTableEntry.Col4));
 
             return result + System.Environment.NewLine;
         }

@@ -8,8 +8,8 @@ namespace CookieBannerGeneratorLogic.Export
         public override string GenerateBlock(Block block)
         {
             var result = LoadTemplate("simpleblock.js");
-            result = result.Replace("{#title#}", block.Title);
-            result = result.Replace("{#description#}", block.Description);
+            result = result.Replace("{#title#}", Exporter.Encode(block.Title));
+            result = result.Replace("{#description#}", Exporter.Encode(block.Description));
 
             return result + System.Environment.NewLine;
         }
