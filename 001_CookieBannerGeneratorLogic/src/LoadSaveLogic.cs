@@ -17,7 +17,7 @@ namespace CookieBannerGeneratorLogic
         public DataModel Load(string fileName)
         {
             XmlSerializer serializer = new XmlSerializer(typeof(DataModel));
-            TextReader textReader = new StreamReader(fileName);
+            using TextReader textReader = new StreamReader(fileName);
 
             DataModel model = (DataModel)serializer.Deserialize(textReader);
             textReader.Close();
