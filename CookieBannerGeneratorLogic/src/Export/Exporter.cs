@@ -89,9 +89,9 @@ namespace CookieBannerGeneratorLogic.Export
         {
             var data = GenerateJavaScript();
 
-            using (var sr = new StreamWriter(fileName))
+            using (var writer = new StreamWriter(fileName))
             {
-                sr.Write(data);
+                writer.Write(data);
             }
         }
 
